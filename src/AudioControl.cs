@@ -16,6 +16,7 @@ public class AudioControl : MonoBehaviour
     {
         Audio_Source = GetComponent<AudioSource>();
         Audio_Library = Resources.LoadAll<AudioClip>("Audio/SE");
+        GetSEstuats();
     }
 
     /// <summary>

@@ -102,6 +102,7 @@ public class GamePlay : MonoBehaviour {
 		int _nextStory = LocalData_Manager.Player_Data.StoryIndex + 1;
 		Story_Manager.SetCurrentStory ((_nextStory), true);
 		SE_Control.PlayAudio ("se_enter");
+		Fade_Manager.FadeOut ("Story");
 	}
 
 	public void AutoBtnClick(){

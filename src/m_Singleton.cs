@@ -1,0 +1,7 @@
+/*
+ * Base of the persistent managers under SingletonObject. Each sets IsLoadOver once it has loaded.
+ */
+using UnityEngine;
+public class m_Singleton : MonoBehaviour {
+	public bool IsLoadOver;
+}
