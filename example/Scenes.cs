@@ -109,7 +109,7 @@ public static class Scenes
             {
                 FadeImg_Anim = new ExposedReference<FadeImgAnim> { exposedName = "FadeImg" },
                 Info_str = "Story " + story.CurrentStory + " (" + (i + 1) + "/2)^placeholder",
-                str_timer = 1f,
+                str_timer = 0.5f,
                 str_speed = 0.05f,
                 str_Delay = 0.2f,
                 str_color = Color.white,
