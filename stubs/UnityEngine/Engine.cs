@@ -69,8 +69,6 @@ namespace UnityEngine
     {
         public virtual string name { get; set; }
 
-        public static implicit operator bool(Object o) => o != null;
-
         public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
 
         public static T[] FindObjectsOfType<T>() where T : Object =>
@@ -79,7 +77,7 @@ namespace UnityEngine
         /// <summary>Copies the GameObject and its components; references to the original's own parts point at the copies.</summary>
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            var source = original as GameObject ?? ((Component)original).gameObject;
+            var source = (GameObject)original;
             var copy = new GameObject(source.name + "(Clone)") { activeSelf = source.activeSelf };
             var map = new Dictionary<Object, Object> { [source] = copy, [source.transform] = copy.transform };
             foreach (var c in source.components.Skip(1))
@@ -95,12 +93,11 @@ namespace UnityEngine
                         if (f.GetValue(c) is Object v && map.TryGetValue(v, out var n)) f.SetValue(c, n);
             copy.transform.localScale = source.transform.localScale;
             copy.transform.position = position;
-            return original is GameObject ? copy : map[original];
+            return copy;
         }
 
         public static void Destroy(Object obj)
         {
-            if (obj is Component c) { c.gameObject.components.Remove(c); return; }
             var go = (GameObject)obj;
             go.transform.SetParent(null);
             Remove(go);
@@ -113,7 +110,7 @@ namespace UnityEngine
         }
 
         public static void DontDestroyOnLoad(Object obj) =>
-            (obj as GameObject ?? ((Component)obj).gameObject).keep = true;
+            ((GameObject)obj).keep = true;
 
         public static void print(object message) => Debug.Log(message);
     }
@@ -199,7 +196,7 @@ namespace UnityEngine
     {
         internal bool awoken, started;
         internal List<IEnumerator> routines = new List<IEnumerator>();
-        internal bool Running => enabled && gameObject.activeInHierarchy && Engine.Objects.Contains(gameObject);
+        internal bool Running => enabled && gameObject.activeInHierarchy;
 
         internal void Restart()
         {
