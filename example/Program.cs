@@ -46,10 +46,10 @@ while ((line = Console.ReadLine()) != null)
 static void PrintScreen()
 {
     Console.WriteLine("[" + SceneManager.GetActiveScene().name + "]");
-    foreach (var text in UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.text.Length > 0 && t.color.a > 0))
-        Console.WriteLine("  " + text.name + ": " + text.text.Replace("\n", "\\n"));
-    foreach (var text in UnityEngine.Object.FindObjectsOfType<TextMesh>().Where(t => t.text.Length > 0 && t.color.a > 0))
-        Console.WriteLine("  " + text.name + ": " + text.text.Replace("\n", "\\n"));
+    var texts = UnityEngine.Object.FindObjectsOfType<Text>().Select(t => (t.name, t.text, t.color.a))
+        .Concat(UnityEngine.Object.FindObjectsOfType<TextMesh>().Select(t => (t.name, t.text, t.color.a)));
+    foreach (var (name, text, alpha) in texts.Where(t => t.text.Length > 0 && t.a > 0))
+        Console.WriteLine("  " + name + ": " + text.Replace("\n", "\\n"));
     foreach (var button in UnityEngine.Object.FindObjectsOfType<Button>())
         Console.WriteLine("  [" + button.name + "]" + (button.interactable ? "" : " (takes no clicks)"));
 }

@@ -62,7 +62,7 @@ public class GameTests : IDisposable
         Wait(0.1f);
     }
 
-    static void Main(Action<PlayerData> _Save)
+    static void MainScene(Action<PlayerData> _Save)
     {
         Title(_Save);
         Load("Main");
@@ -176,7 +176,7 @@ public class GameTests : IDisposable
     [Fact]
     public void TapsEarnXPShowTheBarAndAFloatingNumberThenPlayTheNextStory()
     {
-        Main(_Data => { _Data.FirstStatus = 2; _Data.Level = 1; });
+        MainScene(_Data => { _Data.FirstStatus = 2; _Data.Level = 1; });
         Tap();
         Assert.Equal("2/30", Text("BarText"));
         var num = Find<Num>();
@@ -196,7 +196,7 @@ public class GameTests : IDisposable
     [Fact]
     public void AFullChapterShowsContinueResetsTurboAndItsStoryLevelsUp()
     {
-        Main(_Data => { _Data.FirstStatus = 2; _Data.StoryIndex = 5; _Data.XP = 28; _Data.Level = 3; });
+        MainScene(_Data => { _Data.FirstStatus = 2; _Data.StoryIndex = 5; _Data.XP = 28; _Data.Level = 3; });
         Tap();
         Assert.Equal((30, 0), ((int)Data.Player_Data.XP, (int)Data.Player_Data.Level));
         Assert.True(Shown("Continue"));
@@ -213,7 +213,7 @@ public class GameTests : IDisposable
     [Fact]
     public void AutoAsksShowsTheAdThenTapsEveryHalfSecond()
     {
-        Main(_Data => _Data.FirstStatus = 2);
+        MainScene(_Data => _Data.FirstStatus = 2);
         Click("Auto");
         Assert.Equal("是否觀看影片進入自動模式", Text("DialogMessage"));
         Assert.True(Shown("DialogCancel"));
@@ -237,7 +237,7 @@ public class GameTests : IDisposable
     [Fact]
     public void TurboAsksShowsTheAdThenRaisesTheLevel()
     {
-        Main(_Data => _Data.FirstStatus = 2);
+        MainScene(_Data => _Data.FirstStatus = 2);
         Click("Turbo");
         Assert.Equal("是否觀看影片升級加速模式", Text("DialogMessage"));
         Click("DialogOK");
@@ -339,12 +339,12 @@ public class GameTests : IDisposable
     {
         foreach (var (chapter, index, clip) in new[] { (2, 14, "bgm_04"), (3, 20, null), (3, 22, "bgm_05"), (4, 23, "bgm_05") })
         {
-            Main(_Data => { _Data.FirstStatus = 2; _Data.Chapter = chapter; _Data.StoryIndex = index; });
+            MainScene(_Data => { _Data.FirstStatus = 2; _Data.Chapter = chapter; _Data.StoryIndex = index; });
             Wait(0.7f);
             Assert.Equal(clip, Find<BGMControl>().GetComponent<AudioSource>().clip?.name);
         }
 
-        Main(_Data => _Data.IsAllEnd = 1);
+        MainScene(_Data => _Data.IsAllEnd = 1);
         Assert.Equal("最終劇情相簿已解鎖。", Text("DialogMessage"));
         Click("DialogOK");
         Assert.False(Shown("DialogPanel"));
@@ -357,7 +357,7 @@ public class GameTests : IDisposable
     {
         foreach (var (chapter, title, set) in new[] { (1, "第二章", 2), (2, "第三章", 1), (4, "第五章", 0) })
         {
-            Main(_Data => { _Data.FirstStatus = 2; _Data.Chapter = chapter; });
+            MainScene(_Data => { _Data.FirstStatus = 2; _Data.Chapter = chapter; });
             var bar = Find<ProgressBarControl>();
             Assert.Equal(title, Text("Chapter"));
             Assert.Same(bar.Background_Arr[set], bar.Bg.sprite);
@@ -369,7 +369,7 @@ public class GameTests : IDisposable
     [Fact]
     public void ProgressBarShowsTheRatioAndGrowsTheOverPointWhenFull()
     {
-        Main(_Data => _Data.FirstStatus = 2);
+        MainScene(_Data => _Data.FirstStatus = 2);
         var bar = Find<ProgressBarControl>();
         bar.SetValue(3, 4);
         Assert.Equal(("3/4", 0.75f, false), (bar.txt.text, bar.Bar.value, bar.OverPoint.activeSelf));
@@ -383,7 +383,7 @@ public class GameTests : IDisposable
     [Fact]
     public void AlbumSizesThePictureByItsWidthAndTheBigImageHidesTheBanner()
     {
-        Main(_Data => _Data.FirstStatus = 2);
+        MainScene(_Data => _Data.FirstStatus = 2);
         var first = GameObject.Find("Picture1").GetComponent<PictureClass>();
         Assert.Equal(("Picture 1", 640f), (first.Title, first.Img.rectTransform.sizeDelta.x));
         Assert.Equal(1, GameObject.Find("Picture2").GetComponent<PictureClass>().Index);
@@ -402,7 +402,7 @@ public class GameTests : IDisposable
     [Fact]
     public void TheStoryAfterTheLastThresholdEndsTheGame()
     {
-        Main(_Data => { _Data.FirstStatus = 2; _Data.Chapter = 4; _Data.StoryIndex = 23; _Data.XP = 4; });
+        MainScene(_Data => { _Data.FirstStatus = 2; _Data.Chapter = 4; _Data.StoryIndex = 23; _Data.XP = 4; });
         Tap();
         Click("Continue");
         Wait(10);
@@ -461,7 +461,7 @@ public class GameTests : IDisposable
     [Fact]
     public void TestModeTapsWithSpaceRaisesTurboWithUpArrowAndGivesATestReward()
     {
-        Main(_Data => { _Data.FirstStatus = 2; _Data.Level = 4; });
+        MainScene(_Data => { _Data.FirstStatus = 2; _Data.Level = 4; });
         Data.IsTest = true;
         Load("Main");
         Input.Press(KeyCode.Space);
