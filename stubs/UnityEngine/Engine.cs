@@ -96,17 +96,12 @@ namespace UnityEngine
             return copy;
         }
 
+        /// <summary>Only scene loads call it, on root objects: they leave the scene with all their children.</summary>
         public static void Destroy(Object obj)
         {
             var go = (GameObject)obj;
-            go.transform.SetParent(null);
-            Remove(go);
-        }
-
-        static void Remove(GameObject go)
-        {
             Engine.Objects.Remove(go);
-            foreach (var child in go.transform.children.ToArray()) Remove(child.gameObject);
+            foreach (var child in go.transform.children) Destroy(child.gameObject);
         }
 
         public static void DontDestroyOnLoad(Object obj) =>
