@@ -90,7 +90,7 @@ public class BGMControl : MonoBehaviour
     /// <param name="_str"></param>
     public void SetBGM(string _str,string _strB)
     {
-        // Also passes _strB to _Child. TempClip changes only when a clip is assigned and its name
+        // Also passes _strB to _Child. TempClip changes only when no clip is assigned or its name
         // differs, but the fade starts either way.
         print("撥放背景音樂：" + _str + "與" + _strB);
         if (Audio_Source.clip != null)
@@ -99,6 +99,10 @@ public class BGMControl : MonoBehaviour
             {
                 TempClip = GetClip(_str);
             }
+        }
+        else
+        {
+            TempClip = GetClip(_str);
         }
 
         if (_Child != null) {
@@ -121,10 +125,11 @@ public class BGMControl : MonoBehaviour
             Audio_Source.clip = null;
             return;
         }
-        // With the same name as the current clip no fade starts, but _Child still fades out.
+        // With the same name as the current clip no fade starts, unless a fade-out to silence
+        // (FadeOut) is running; _Child still fades out.
         if (Audio_Source.clip != null)
         {
-            if (Audio_Source.clip.name != _str)
+            if (Audio_Source.clip.name != _str || FadeStatus == 3)
             {
                 FadeStatus = 1;
                 TempClip = GetClip(_str);

@@ -69,7 +69,7 @@ public class BGMControl_Child : MonoBehaviour {
 
 	public void SetBGM(string _str){
 		if (Audio_Source.clip != null) {
-			if (Audio_Source.clip.name != _str) {
+			if (Audio_Source.clip.name != _str || FadeStatus == 3) {
 				FadeStatus = 1;
 				TempClip = GetClip (_str);
 			}

@@ -320,11 +320,17 @@ public class GameTests : IDisposable
         bgm.FadeOut();
         Wait(0.6f);
         Assert.False(source.isPlaying);
+        bgm.SetBGM("bgm_05");
+        Wait(1.2f);
+        Assert.True(source.isPlaying);
         bgm.SetBGM(string.Empty);
         Assert.Null(source.clip);
         bgm.ResetBGM();
         Wait(0.1f);
         Assert.Null(source.clip);
+        bgm.SetBGM("bgm_04", "bgm_02");
+        Wait(1.8f);
+        Assert.Equal(("bgm_04", true), (source.clip?.name, Find<BGMControl_Child>().GetComponent<AudioSource>().isPlaying));
 
         Load("Main");
         bgm.ResetBGM();
