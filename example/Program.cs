@@ -48,7 +48,7 @@ static void PrintScreen()
     Console.WriteLine("[" + SceneManager.GetActiveScene().name + "]");
     var texts = UnityEngine.Object.FindObjectsOfType<Text>().Select(t => (t.name, t.text, t.color.a))
         .Concat(UnityEngine.Object.FindObjectsOfType<TextMesh>().Select(t => (t.name, t.text, t.color.a)));
-    foreach (var (name, text, alpha) in texts.Where(t => t.text.Length > 0 && t.a > 0))
+    foreach (var (name, text, _) in texts.Where(t => t.text.Length > 0 && t.a > 0))
         Console.WriteLine("  " + name + ": " + text.Replace("\n", "\\n"));
     foreach (var button in UnityEngine.Object.FindObjectsOfType<Button>())
         Console.WriteLine("  [" + button.name + "]" + (button.interactable ? "" : " (takes no clicks)"));

@@ -122,7 +122,7 @@ public static class Scenes
 
     static void MainScene()
     {
-        var fade = Fade();
+        Fade();
         var target = Obj("Target");
         var numObj = Obj("Num", Obj("Prefabs").transform);
         numObj.transform.parent.gameObject.SetActive(false);
