@@ -14,13 +14,10 @@ public class DataDisplay : MonoBehaviour {
 	void Start(){
 		LocalData_Manager = FindObjectOfType<LocalDataManager> ();
 		if (LocalData_Manager != null) {
-			int _StoryIndex = LocalData_Manager.Player_Data.StoryIndex;
-			int _ChaperIndex = LocalData_Manager.Chapter_Arr [LocalData_Manager.Player_Data.Chapter];
-
 			Chapter_txt.text = ChapterStr_Arr[LocalData_Manager.Player_Data.Chapter];
 			//计算进度条
 
-			ProgressBar_Control.SetProgresBar (_ChaperIndex);	
+			ProgressBar_Control.SetProgresBar (LocalData_Manager.Chapter_Arr [LocalData_Manager.Player_Data.Chapter]);	
 		}
 	}
 }
