@@ -34,7 +34,7 @@ public class GamePlay : MonoBehaviour {
 		Story_Manager = FindObjectOfType<StoryManager>();
 		Ads_Control = FindObjectOfType<AdsControl>();
 		System_Dialog = FindObjectOfType<SystemDialog>();
-		ProgressBar_Control.SetValue ((int)LocalData_Manager.Player_Data.XP, LocalData_Manager.XP_Arr [LocalData_Manager.Player_Data.Chapter]);
+		ProgressBar_Control.SetValue (LocalData_Manager.Player_Data.XP, LocalData_Manager.XP_Arr [LocalData_Manager.Player_Data.Chapter]);
 		Value = LocalData_Manager.GetProgress ();
 		// A chapter that is already full at load shows the continue button instead of the ad
 		// buttons.
@@ -75,10 +75,10 @@ public class GamePlay : MonoBehaviour {
 		// Level_Arr[Level] is the XP per tap, so a turbo level-up raises every later tap.
 		LocalData_Manager.AddXP(LocalData_Manager.Level_Arr[LocalData_Manager.Player_Data.Level]);
 		Value = LocalData_Manager.GetProgress ();
-		ProgressBar_Control.SetValue ((int)LocalData_Manager.Player_Data.XP, LocalData_Manager.XP_Arr [LocalData_Manager.Player_Data.Chapter]);
+		ProgressBar_Control.SetValue (LocalData_Manager.Player_Data.XP, LocalData_Manager.XP_Arr [LocalData_Manager.Player_Data.Chapter]);
 
 		Num_Pool.GetNum (LocalData_Manager.Level_Arr[LocalData_Manager.Player_Data.Level],Target.transform.position);
-		if ((int)LocalData_Manager.Player_Data.XP >= LocalData_Manager.ChapterXP_Arr[LocalData_Manager.Player_Data.StoryIndex]) {
+		if (LocalData_Manager.Player_Data.XP >= LocalData_Manager.ChapterXP_Arr[LocalData_Manager.Player_Data.StoryIndex]) {
 			// With thresholds 100 to 600 and a chapter total of 600, XP 100 gives 0.17 and plays a
 			// scene, while XP 600 gives 1.0 and ends the chapter.
 			if (Value >= 1) {

@@ -21,7 +21,7 @@ public class MainBGMControl : MonoBehaviour
 
         // Chapters 0-2 and chapter 3 before story index 20 use bgm_04. Indices 20-21 pass an empty
         // name. Index 22 on and chapter 4 use bgm_05. Other chapters leave the music as is.
-        switch ((int)LocalData_Manager.Player_Data.Chapter)
+        switch (LocalData_Manager.Player_Data.Chapter)
         {
             case 0:
                 BGM_Control.SetBGM("bgm_04");

@@ -13,7 +13,7 @@ public class fix_camera : MonoBehaviour
     /// </summary>
     void Awake()
     {
-        float fixedSize = ((float)Screen.height / (float)Screen.width)  
+        float fixedSize = ((float)Screen.height / Screen.width)  
             * baseWidth / baseHeight * baseOrthographicSize;
         camera.orthographicSize = Mathf.Max(fixedSize, baseOrthographicSize);
     }
