@@ -27,9 +27,7 @@ public class AudioControl : MonoBehaviour
         // Under key "SE_Stuats", 0 means sound on. A missing key also reads as 0.
         Status = PlayerPrefs.GetInt("SE_Stuats");
 
-        bool _bool = Status == 0;
-
-        MuteSetting(_bool);
+        MuteSetting(Status == 0);
     }
 
     /// <summary>

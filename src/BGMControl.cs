@@ -68,9 +68,7 @@ public class BGMControl : MonoBehaviour
         // Key "BGM_Stuats" is separate from the sound-effect key. A missing key means music on.
         Status = PlayerPrefs.GetInt("BGM_Stuats");
 
-        bool _bool = Status == 0;
-
-        MuteSetting(_bool);
+        MuteSetting(Status == 0);
     }
 
     /// <summary>

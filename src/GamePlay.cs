@@ -99,8 +99,7 @@ public class GamePlay : MonoBehaviour {
 
 	public void PlayStory(){
 		// StoryIndex is not advanced here; the scene one past the current index is requested.
-		int _nextStory = LocalData_Manager.Player_Data.StoryIndex + 1;
-		Story_Manager.SetCurrentStory ((_nextStory), true);
+		Story_Manager.SetCurrentStory (LocalData_Manager.Player_Data.StoryIndex + 1, true);
 		SE_Control.PlayAudio ("se_enter");
 		Fade_Manager.FadeOut ("Story");
 	}

@@ -93,8 +93,7 @@ public class LocalDataManager : m_Singleton  {
 	/// </summary>
 	public float GetProgress(){
 		//计算进度条
-		float _float = (int)Player_Data.XP / (float)XP_Arr[Player_Data.Chapter];
-		return _float;
+		return Player_Data.XP / (float)XP_Arr[Player_Data.Chapter];
 	}
 
 	public void SetName(string _PlayerName,string _PetName){
