@@ -20,11 +20,11 @@ while ((line = Console.ReadLine()) != null)
     Console.WriteLine("> " + line);
     var words = line.Split(' ', 3);
     var target = words.Length > 1 ? GameObject.Find(words[1]) : null;
-    int frames = 1;
+    float seconds = 0;
     if (words[0] is "click" or "type" or "show" && target == null)
         Console.WriteLine("no active object named " + (words.Length > 1 ? words[1] : "?"));
     else if (words[0] == "wait")
-        frames = Math.Max(1, (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) * 30));
+        seconds = float.Parse(words[1], CultureInfo.InvariantCulture);
     else if (words[0] == "tap")
         Input.Press(KeyCode.Mouse0);
     else if (words[0] == "click")
@@ -39,7 +39,7 @@ while ((line = Console.ReadLine()) != null)
         Show(target);
     else
         Console.WriteLine("unknown command: " + words[0]);
-    for (int i = 0; i < frames; i++) Engine.Frame();
+    Scenes.Wait(seconds);
     PrintScreen();
 }
 

@@ -21,6 +21,12 @@ public static class Scenes
         Engine.Frame();
     }
 
+    /// <summary>Runs the frames of that many seconds, and at least one.</summary>
+    public static void Wait(float _Seconds)
+    {
+        for (int i = 0; i < System.Math.Max(1, (int)System.Math.Round(_Seconds * 30)); i++) Engine.Frame();
+    }
+
     static void Build(string _Name)
     {
         switch (_Name)

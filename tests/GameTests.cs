@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static Scenes;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -21,11 +22,6 @@ public class GameTests : IDisposable
     }
 
     public void Dispose() => Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
-
-    static void Wait(float _Seconds)
-    {
-        for (int i = 0; i < Math.Max(1, (int)Math.Round(_Seconds * 30)); i++) Engine.Frame();
-    }
 
     static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
     static LocalDataManager Data => Find<LocalDataManager>();
